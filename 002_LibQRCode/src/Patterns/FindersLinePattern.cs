@@ -1,0 +1,47 @@
+using System.Drawing;
+
+namespace LibQRCode.Patterns
+{
+    /// <summary>
+    /// ファインダーラインパターン
+    /// </summary>
+    class FindersLinePattern : ILinePattern
+    {
+        private SymbolPattern symbol;
+        private FinderLinePattern[] finders;
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="s">納めるシンボル</param>
+        public FindersLinePattern(SymbolPattern s)
+        {
+            symbol = s;
+            Initalize();
+        }
+
+        /// <summary>
+        /// 初期化
+        /// </summary>
+        public void Initalize()
+        {
+            // Top-left, top-right and bottom-left. The far ones start at N - Width - 7, so with N
+            // = 29 they cover 18 to 24, leaving columns 25 to 28 as margin.
+            finders = new FinderLinePattern[] {
+                new FinderLinePattern(symbol, new Point((int)QuietLinePattern.Width, (int)QuietLinePattern.Width)),
+                new FinderLinePattern(symbol, new Point(symbol.NumberPerEdge - (int)QuietLinePattern.Width - FinderLinePattern.NumberPerEdge,
+                    (int)QuietLinePattern.Width)),
+                new FinderLinePattern(symbol, new Point((int)QuietLinePattern.Width, symbol.NumberPerEdge - (int)QuietLinePattern.Width - FinderLinePattern.NumberPerEdge))
+            };
+        }
+
+        #region IPattern メンバ
+
+        public IModule[] Modules
+        {
+            get { return null; }
+        }
+
+        #endregion
+    }
+}
