@@ -458,7 +458,7 @@ namespace LibQRCode
             // extension, so "A.PNG" is saved as "A.png".
             this.qrcode.Save(
                 Path.GetDirectoryName(this.saveFileDialog1.FileName) +
-                @"\" +
+                Path.DirectorySeparatorChar +
                 Path.GetFileNameWithoutExtension(this.saveFileDialog1.FileName) +
                 fileExtention,
                 (uint)this.pictureBox1.Width,

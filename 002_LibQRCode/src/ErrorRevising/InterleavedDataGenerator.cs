@@ -932,7 +932,7 @@ namespace LibQRCode.ErrorRevising
                             break;
                         case ErrReviseLevelType.M:
                             RSBlockA = new int[] { 29, 74, 46, 14 };
-                            RSBlockB = new int[] { 13, 75, 47, 14 };
+                            RSBlockB = new int[] { 14, 75, 47, 14 };
                             break;
                         case ErrReviseLevelType.Q:
                             RSBlockA = new int[] { 49, 54, 24, 15 };

@@ -28,8 +28,7 @@ namespace LibQRCode.Exports
             Bitmap sized = new Bitmap((int)pixelsize, (int)pixelsize);
             Graphics g = Graphics.FromImage(sized);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-            g.DrawImage(raw, new Rectangle(0, 0, (int)pixelsize, (int)pixelsize), 
-                        0, 0, raw.Width, raw.Height, GraphicsUnit.Pixel);
+            g.DrawImage(raw, 0, 0, (int)pixelsize, (int)pixelsize);
             return sized;
         }
     }

@@ -112,7 +112,7 @@ namespace LibQRCode.Exports
             char[] buffer = new char[1024];
             using (StreamWriter writer = new StreamWriter(cssfilename, false))
             using (StreamReader reader = new StreamReader(
-                assembly.GetManifestResourceStream("LibQRCode.css.detail.css"), Encoding.GetEncoding("shift-jis")))
+                assembly.GetManifestResourceStream("LibQRCode.css.detail.css"), System.Text.Encoding.GetEncoding("shift-jis")))
             {
                 while ((len = reader.Read(buffer, 0, buffer.Length)) > 0)
                 {

@@ -109,7 +109,7 @@ namespace LibQRCode.Patterns
                     n = new int[] { 6, 30, 58, 86 };
                     break;
                 case SymbolType.Type20:
-                    n = new int[] { 6, 30, 62, 90 };
+                    n = new int[] { 6, 34, 62, 90 };
                     break;
                 case SymbolType.Type21:
                     n = new int[] { 6, 28, 50, 72, 94 };

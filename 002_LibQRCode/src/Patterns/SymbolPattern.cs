@@ -536,14 +536,15 @@ namespace LibQRCode.Patterns
 				int i = 0;
 				int j = 0;
 				// The same 18 bits go into both 3×6 blocks: indices 0–17 fill the first block and
-				// 18–35 the second.
+				// 18–35 the second. temp[0] is the most significant bit, and QR puts the least
+				// significant bit in each block's first module, so temp is read from the end.
 				BitArray temp = qrCodeInfo.Version;
 				
 				for (i = 0 ; i < 18 ; i++)
-					version.Modules[j++].Value = (temp[i])? ModuleValue.Black : ModuleValue.White;
+					version.Modules[j++].Value = (temp[17 - i])? ModuleValue.Black : ModuleValue.White;
 
 				for (i = 0 ; i < 18 ; i++)
-					version.Modules[j++].Value = (temp[i])? ModuleValue.Black : ModuleValue.White;
+					version.Modules[j++].Value = (temp[17 - i])? ModuleValue.Black : ModuleValue.White;
 			}
 		}
 

@@ -1,0 +1,11 @@
+namespace LibQRCode.Patterns
+{
+    /// <summary>
+    /// マスク
+    /// </summary>
+    interface IMask
+    {
+        MaskType Identity { get; }
+        bool Reversibility(int i, int j);
+    }
+}

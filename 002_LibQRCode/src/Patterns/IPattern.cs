@@ -1,0 +1,10 @@
+namespace LibQRCode.Patterns
+{
+    /// <summary>
+    /// パターン
+    /// </summary>
+    interface IPattern : IStructurePattern
+    {
+        IModule[] Modules { get; }
+    }
+}

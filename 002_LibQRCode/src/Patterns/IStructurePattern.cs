@@ -1,0 +1,9 @@
+namespace LibQRCode.Patterns
+{
+    /// <summary>
+    /// モジュールが属する構造パターン
+    /// </summary>
+    interface IStructurePattern
+    {
+    }
+}

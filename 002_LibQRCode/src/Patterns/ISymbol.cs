@@ -1,0 +1,9 @@
+namespace LibQRCode.Patterns
+{
+    /// <summary>
+    /// シンボル
+    /// </summary>
+    interface ISymbol
+    {
+    }
+}
