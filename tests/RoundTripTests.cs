@@ -8,6 +8,10 @@ using Xunit;
 using ZXing;
 using ZXing.QrCode.Internal;
 
+// InterleavedDataGenerator keeps the info of the running call in one static field, and the window
+// and the clipboard share one X display, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace LibQRCode.Tests
 {
     /// <summary>
