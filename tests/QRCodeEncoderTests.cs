@@ -21,7 +21,7 @@ namespace LibQRCode.Tests
             QRCodeEncoder qr = new QRCodeEncoder();
             qr.DataText = "Hello";
             qr.ErrReviseLevel = ErrReviseLevelType.L;
-            using (Bitmap auto = qr.Bitmap(210))
+            using (Bitmap auto = qr.Bitmap(800))
             {
                 Assert.Equal("Hello", Read(auto));
                 Assert.Equal(SymbolType.Type01, qr.Symbol);

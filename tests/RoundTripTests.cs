@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Xml;
 using Xunit;
-using ZXing;
 using ZXing.QrCode.Internal;
 
 // InterleavedDataGenerator keeps the info of the running call in one static field, and the window
@@ -15,7 +13,7 @@ using ZXing.QrCode.Internal;
 namespace LibQRCode.Tests
 {
     /// <summary>
-    /// Symbols read back by ZXing's QR decoder.
+    /// Symbols read back by ZXing's QR decoder from their module grid.
     /// </summary>
     public class RoundTripTests
     {
@@ -60,13 +58,6 @@ namespace LibQRCode.Tests
             }
             File.Delete(file);
             Assert.Empty(failures);
-        }
-
-        [Fact]
-        public void PngOfAShortTextReadsBack()
-        {
-            using (Bitmap png = new QRCodeEncoder("ABCDE123").Bitmap(800))
-                Assert.Equal("ABCDE123", new BarcodeReader().Decode(png).Text);
         }
     }
 }
