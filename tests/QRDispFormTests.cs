@@ -11,14 +11,14 @@ using ZXing;
 namespace LibQRCode.Tests
 {
     /// <summary>
-    /// The window run under Xvfb and worked through its controls, one step each time it is idle.
+    /// The window run under Xvfb and worked through its controls, a step on a timer tick once the
+    /// step is ready.
     /// </summary>
     public class QRDispFormTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "qrdisp-" + Guid.NewGuid().ToString("N"));
-        QRDispForm form;
-
         readonly string cwd = Environment.CurrentDirectory;
+        QRDispForm form;
 
         /// <summary>
         /// Mono's file dialog opens in the current folder, so the test folder is made current.
