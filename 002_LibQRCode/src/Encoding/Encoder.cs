@@ -21,11 +21,13 @@ namespace LibQRCode.Encoding
             // 文字数指示子は Type09 までが８ビット、Type10 からは１６ビット
             QRCodeInfo fitted = null;
             int countBits = 0;
+            int used = 0;
             for (SymbolType t = info.SymbolType; fitted == null && t <= SymbolType.Type40; t++)
             {
                 countBits = t <= SymbolType.Type09 ? 8 : 16;
+                used = 4 + countBits + 8 * bytes.Length;
                 QRCodeInfo candidate = new QRCodeInfo(t, info.ErrReviseLevel);
-                if (4 + countBits + 8 * bytes.Length <= 8 * candidate.DataCodeWordsNum)
+                if (used <= 8 * candidate.DataCodeWordsNum)
                     fitted = candidate;
             }
             if (fitted == null)
@@ -40,7 +42,6 @@ namespace LibQRCode.Encoding
 
             // 終端パターン（最大４ビットの０）と、８ビット境界までの０
             int capacityBits = 8 * info.DataCodeWordsNum;
-            int used = 4 + countBits + 8 * bytes.Length;
             int zeros = Math.Min(4, capacityBits - used);
             zeros += (8 - (used + zeros) % 8) % 8;
             if (zeros > 0)
