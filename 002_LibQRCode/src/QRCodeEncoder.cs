@@ -44,9 +44,8 @@ namespace LibQRCode
 
 		public System.Drawing.Bitmap Bitmap (uint pixelsize)
 		{
-			// Calls without a mask reset it to Auto, replacing any value set through Mask.
-			mask = MaskType.Auto;
-			return Bitmap(pixelsize ,mask);
+			// Calls without a mask ask for Auto, in place of any value set through Mask.
+			return Bitmap(pixelsize ,MaskType.Auto);
 		}
 
 		public System.Drawing.Bitmap Bitmap (uint pixelsize , MaskType _maskId)
@@ -55,18 +54,21 @@ namespace LibQRCode
 			if (pixelsize <= 0)
 				throw new Exception("pixelsizeを0以上を指定してください");
 
-			mask = _maskId;
-			// The pattern is cached, so a different mask passed while a pattern exists has no
-			// effect. Only the property setters clear the cache and force a rebuild.
+			// The pattern is cached. Auto keeps it; a fixed mask other than the one in use
+			// rebuilds it, as do the property setters.
+			if (_maskId != MaskType.Auto && _maskId != mask)
+				symbolPattern = null;
 			if (symbolPattern == null)
+			{
+				mask = _maskId;
 				symbolPattern = new SymbolPattern(InterleavedDataGenerator.GenerateToInterleavedBytes(Encoder.EncodeToBitArrayList(inputString , ref info) , info) , info , ref mask);
+			}
 			return BitmapTransrator.ToBitmap(symbolPattern.Modules , pixelsize);		
 		}
 
 		public void Save (string filename , uint pixelsize , FileFormat format)
 		{
-			mask = MaskType.Auto;
-			Save(filename , pixelsize , mask , format);
+			Save(filename , pixelsize , MaskType.Auto , format);
 		}
 
 		public void Save (string filename , uint pixelsize , MaskType _maskId , FileFormat format)
@@ -74,15 +76,20 @@ namespace LibQRCode
 			if (pixelsize <= 0)
 				throw new Exception("pixelsizeを0以上を指定してください");
 
-			mask = _maskId;
+			if (_maskId != MaskType.Auto && _maskId != mask)
+				symbolPattern = null;
 			if (symbolPattern == null)
+			{
+				mask = _maskId;
 				symbolPattern = new SymbolPattern(InterleavedDataGenerator.GenerateToInterleavedBytes(Encoder.EncodeToBitArrayList(inputString , ref info) , info) , info , ref mask);
+			}
 			
 			switch (format)
 			{
 				case FileFormat.Png:
 					// Save(string) without an ImageFormat writes PNG in System.Drawing.
-					BitmapTransrator.ToBitmap(symbolPattern.Modules , pixelsize).Save(filename);
+					using (System.Drawing.Bitmap png = BitmapTransrator.ToBitmap(symbolPattern.Modules , pixelsize))
+						png.Save(filename);
 					break;
 				case FileFormat.Svg:
 					ISvgTransrators svg = new SvgTransrator();
@@ -109,8 +116,7 @@ namespace LibQRCode
 
 		public void ToClipBord (uint pixelsize)
 		{
-			mask = MaskType.Auto;
-			ToClipBord(pixelsize , mask);
+			ToClipBord(pixelsize , MaskType.Auto);
 		}
 
 		public void ToClipBord (uint pixelsize , MaskType _maskId)
@@ -118,9 +124,9 @@ namespace LibQRCode
 			if (pixelsize <= 0)
 				throw new Exception("pixelsizeを0以上を指定してください");
 
-			mask = _maskId;
-			// The Windows Forms clipboard needs the calling thread to be STA.
-			System.Windows.Forms.Clipboard.SetImage(this.Bitmap(pixelsize , mask));
+			// The Windows Forms clipboard needs the calling thread to be STA. Bitmap sets the mask
+			// used. The bitmap is not disposed: Mono's clipboard reads it when it is pasted.
+			System.Windows.Forms.Clipboard.SetImage(this.Bitmap(pixelsize , _maskId));
 		}
 
 		public string DataText 

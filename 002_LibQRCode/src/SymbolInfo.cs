@@ -141,7 +141,7 @@ namespace LibQRCode {
                     symbolAttributes = new int[] { 153, 1251, 67, 22091, 2761, 3 };
                     break;
                 case SymbolType.Type35:
-                    symbolAttributes = new int[] { 157, 1274, 67, 23008, 2876, 0 };
+                    symbolAttributes = new int[] { 157, 1574, 67, 23008, 2876, 0 };
                     break;
                 case SymbolType.Type36:
                     symbolAttributes = new int[] { 161, 1582, 67, 24272, 3034, 0 };

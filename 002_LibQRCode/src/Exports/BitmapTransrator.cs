@@ -15,21 +15,25 @@ namespace LibQRCode.Exports
         /// </summary>
         public static Bitmap ToBitmap(IModule[,] modules, uint pixelsize)
         {
-            Bitmap raw = new Bitmap(
-                modules.GetLength(0), modules.GetLength(1), PixelFormat.Format24bppRgb);
-            for (int j = 0; j < modules.GetLength(1); j++)
+            using (Bitmap raw = new Bitmap(
+                modules.GetLength(0), modules.GetLength(1), PixelFormat.Format24bppRgb))
             {
-                for (int i = 0; i < modules.GetLength(0); i++)
+                for (int j = 0; j < modules.GetLength(1); j++)
                 {
-                    raw.SetPixel(
-                        modules[i, j].Point.X, modules[i, j].Point.Y, modules[i, j].Color);
+                    for (int i = 0; i < modules.GetLength(0); i++)
+                    {
+                        raw.SetPixel(
+                            modules[i, j].Point.X, modules[i, j].Point.Y, modules[i, j].Color);
+                    }
                 }
+                Bitmap sized = new Bitmap((int)pixelsize, (int)pixelsize);
+                using (Graphics g = Graphics.FromImage(sized))
+                {
+                    g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                    g.DrawImage(raw, 0, 0, (int)pixelsize, (int)pixelsize);
+                }
+                return sized;
             }
-            Bitmap sized = new Bitmap((int)pixelsize, (int)pixelsize);
-            Graphics g = Graphics.FromImage(sized);
-            g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-            g.DrawImage(raw, 0, 0, (int)pixelsize, (int)pixelsize);
-            return sized;
         }
     }
 }

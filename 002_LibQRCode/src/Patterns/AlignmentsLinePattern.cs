@@ -186,7 +186,8 @@ namespace LibQRCode.Patterns
             // gives 2*2-3 = 1 square, and Type07 with three entries gives 9-3 = 6.
             alignment = new AlignmentLinePattern[(n.Length * n.Length) - 3];
 
-            for (int k = 0; k < alignment.Length; k++)
+            // k counts the squares stored; the pairings below fill every slot in one pass.
+            for (int k = 0; k < alignment.Length; )
             {
 
                 for (int i = 0; i < n.Length; i++)
@@ -206,7 +207,7 @@ namespace LibQRCode.Patterns
                         if (i == n.Length - 1 && j == 0)
                             continue;
 
-                        alignment[k] = new AlignmentLinePattern(symbol, new Point(originPoint.X + n[i],
+                        alignment[k++] = new AlignmentLinePattern(symbol, new Point(originPoint.X + n[i],
                             originPoint.Y + n[j]));
 
                     }

@@ -42,8 +42,8 @@ namespace LibQRCode.Patterns
         /// <summary>
         /// 値が反転している時には True を返します
         /// </summary>
-        /// <param name="i">水平位置[from 0]</param>
-        /// <param name="j">垂直位置[from 0]</param>
+        /// <param name="i">垂直位置[from 0]</param>
+        /// <param name="j">水平位置[from 0]</param>
         /// <returns></returns>
         public bool Reversibility(int i, int j)
         {

@@ -136,12 +136,13 @@ namespace LibQRCode.Patterns
 			int nextnumber;
 			// Quiet-zone modules are skipped without ending a run, so a run is counted across
 			// them. A run reaching 5 adds 3, and each further module adds 1: a run of 7 scores 3 +
-			// 1 + 1 = 5.
+			// 1 + 1 = 5. colorCheck starts as the white quiet module, so a line starts at 0 and its
+			// first module counts as 1 whatever its colour.
 			ModuleValue colorCheck = ModuleValue.White;
 
 			for (int n = 0 ; n < numberPerEdge; n++)
 			{
-				nextnumber = 1;
+				nextnumber = 0;
 				for (int j = 0 ; j < numberPerEdge; j++)
 				{
 					if (j == 0)
@@ -169,7 +170,7 @@ namespace LibQRCode.Patterns
 			// Same count by columns; the first loop walked rows.
 			for (int i = 0 ; i < numberPerEdge; i++)
 			{
-				nextnumber = 1;
+				nextnumber = 0;
 				for (int j = 0 ; j < numberPerEdge; j++)
 				{
 					if (j == 0)
@@ -454,7 +455,7 @@ namespace LibQRCode.Patterns
 						}
 				}
 			}
-			while (NumberPerEdge <= ++n * 11 );
+			while (NumberPerEdge >= ++n * 11 );
 
 			return score ;
 		}
