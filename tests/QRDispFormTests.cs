@@ -134,9 +134,18 @@ namespace LibQRCode.Tests
             string[] names = { "a.png", "b.svg", "c.svg", "d.svgz", "e.svgz" };
             for (int i = 0; i < names.Length; i++)
                 steps.AddRange(Save(i + 1, names[i], i == 0 ? null : names[i - 1]));
+            // A name whose extension no format takes, under the all-files filter, brings a message
+            // and the window stays open.
+            steps.AddRange(Save(6, "x.txt", names.Last()));
+            Func<Form> message = () => Application.OpenForms.Cast<Form>().SingleOrDefault(f => f != form && !f.Controls.OfType<ComboBox>().Any());
             steps.Add(new Step
             {
-                Ready = () => !DialogOpen() && File.Exists(Path.Combine(dir, names.Last())),
+                Ready = () => message() != null,
+                Act = () => message().Close()
+            });
+            steps.Add(new Step
+            {
+                Ready = () => !DialogOpen(),
                 Act = () => MenuItem("exitMenuItem").PerformClick()
             });
 

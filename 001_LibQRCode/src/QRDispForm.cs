@@ -340,8 +340,8 @@ namespace LibQRCode
         /// </summary>
         private void ShowImage()
         {
-            // Any failure here leaves the previous image and labels on screen, since the empty
-            // catch swallows it. Example: text too long for a fixed small version.
+            // On any failure the image and labels are cleared, so no symbol is shown that does not
+            // match the input. Example: text too long for a fixed small version.
             try
             {
                 this.qrcode.DataText = this.inputDataTextBox.Text;
@@ -352,7 +352,10 @@ namespace LibQRCode
                 MaskType maskType = (LibQRCode.Patterns.MaskType)this.maskIdComboBox.SelectedItem;
                 // The bitmap is drawn at the picture box width, 257 pixels, so the symbol fills
                 // the square box.
+                System.Drawing.Image oldImage = this.pictureBox1.Image;
                 this.pictureBox1.Image = (System.Drawing.Image)this.qrcode.Bitmap((uint)this.pictureBox1.Width, maskType);
+                if (oldImage != null)
+                    oldImage.Dispose();
                 // The labels read back from the encoder after Bitmap, so an automatic (-1) choice
                 // shows the value actually used.
                 this.resultSymbolLabel.Text = string.Format("({0})", this.qrcode.Symbol.ToString());
@@ -361,6 +364,8 @@ namespace LibQRCode
             }
             catch
             {
+                this.pictureBox1.Image = null;
+                this.resultSymbolLabel.Text = this.resultErrRevLabel.Text = this.resultMaskLabel.Text = "()";
             }
         }
 
@@ -450,20 +455,28 @@ namespace LibQRCode
                     break;
 
                 default:
-                    // This is thrown from a click handler and is not caught here.
-                    throw new ArgumentException("この拡張子は対応していません。");
+                    MessageBox.Show("この拡張子は対応していません。");
+                    return;
             }
 
             // The path is rebuilt from directory, bare name and the normalised lower-case
             // extension, so "A.PNG" is saved as "A.png".
-            this.qrcode.Save(
-                Path.GetDirectoryName(this.saveFileDialog1.FileName) +
-                Path.DirectorySeparatorChar +
-                Path.GetFileNameWithoutExtension(this.saveFileDialog1.FileName) +
-                fileExtention,
-                (uint)this.pictureBox1.Width,
-                fileFormat
-            );
+            try
+            {
+                this.qrcode.Save(
+                    Path.GetDirectoryName(this.saveFileDialog1.FileName) +
+                    Path.DirectorySeparatorChar +
+                    Path.GetFileNameWithoutExtension(this.saveFileDialog1.FileName) +
+                    fileExtention,
+                    (uint)this.pictureBox1.Width,
+                    fileFormat
+                );
+            }
+            catch (Exception ex)
+            {
+                // 書き込めない場所などは、メッセージを出して続けます
+                MessageBox.Show(ex.Message);
+            }
         }
 
         /// <summary>
