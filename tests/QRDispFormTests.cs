@@ -132,8 +132,10 @@ namespace LibQRCode.Tests
                 } }
             };
             string[] names = { "a.png", "b.svg", "c.svg", "d.svgz", "e.svgz" };
-            for (int i = 0; i < names.Length; i++)
-                steps.AddRange(Save(i + 1, names[i], i == 0 ? null : names[i - 1]));
+            // The PNG goes last: Mono's dialog draws the PNG files it lists on a thread that fails
+            // once the dialog has closed.
+            for (int i = 1; i < names.Length; i++)
+                steps.AddRange(Save(i + 1, names[i], i == 1 ? null : names[i - 1]));
             // A name whose extension no format takes, under the all-files filter, brings a message
             // and the window stays open.
             steps.AddRange(Save(6, "x.txt", names.Last()));
@@ -143,9 +145,10 @@ namespace LibQRCode.Tests
                 Ready = () => message() != null,
                 Act = () => message().Close()
             });
+            steps.AddRange(Save(1, names[0], null));
             steps.Add(new Step
             {
-                Ready = () => !DialogOpen(),
+                Ready = () => !DialogOpen() && File.Exists(Path.Combine(dir, names[0])),
                 Act = () => MenuItem("exitMenuItem").PerformClick()
             });
 
