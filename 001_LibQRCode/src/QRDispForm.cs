@@ -341,7 +341,7 @@ namespace LibQRCode
         private void ShowImage()
         {
             // On any failure the image and labels are cleared, so no symbol is shown that does not
-            // match the input. Example: text too long for a fixed small version.
+            // match the input. Example: a combo box text that matches none of its items.
             try
             {
                 this.qrcode.DataText = this.inputDataTextBox.Text;
