@@ -92,20 +92,16 @@ namespace LibQRCode
 						png.Save(filename);
 					break;
 				case FileFormat.Svg:
-					ISvgTransrators svg = new SvgTransrator();
-					svg.SaveSVG(filename , pixelsize , symbolPattern.Modules);
+					new SvgTransrator().SaveSVG(filename , pixelsize , symbolPattern.Modules);
 					break;
 				case FileFormat.SvgDetail:
-					ISvgTransrators svg3 = new SvgTransratorDetail();
-					svg3.SaveSVG(filename , pixelsize , symbolPattern.Modules);
+					new SvgTransratorDetail().SaveSVG(filename , pixelsize , symbolPattern.Modules);
 					break;
 				case FileFormat.Svgz:
-					ISvgTransrators svg2 = new SvgTransrator();
-					svg2.SaveSVGZ(filename , pixelsize , symbolPattern.Modules);
+					new SvgTransrator().SaveSVGZ(filename , pixelsize , symbolPattern.Modules);
 					break;
 				case FileFormat.SvgzDetail:
-					ISvgTransrators svg4 = new SvgTransratorDetail();
-					svg4.SaveSVGZ(filename , pixelsize , symbolPattern.Modules);
+					new SvgTransratorDetail().SaveSVGZ(filename , pixelsize , symbolPattern.Modules);
 					break;
 				// Formats outside these five throw FormatException; the pattern may already be
 				// built and cached at that point.

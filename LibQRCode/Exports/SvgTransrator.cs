@@ -138,7 +138,7 @@ namespace LibQRCode.Exports
             svg.WriteStartElement("g");
             svg.WriteAttributeString(
                 "transform", 
-                string.Format(CultureInfo.InvariantCulture, "scale({0})", (double)canvassize / (double)modulesize));
+                string.Format(CultureInfo.InvariantCulture, "scale({0})", (double)canvassize / modulesize));
         }
         /// <summary>
         /// Closes the open g and then svg, in that order. It must pair with start.

@@ -209,7 +209,7 @@ namespace LibQRCode.Exports
             svg.WriteStartElement("g");
             svg.WriteAttributeString(
                 "transform", 
-                string.Format(CultureInfo.InvariantCulture, "scale({0})", (double)canvassize / (double)modulesize));
+                string.Format(CultureInfo.InvariantCulture, "scale({0})", (double)canvassize / modulesize));
         }
         private void end()
         {

@@ -44,12 +44,11 @@ namespace LibQRCode.Patterns
             // The entries of n are counted from the symbol's top-left module inside the quiet
             // margin, so the margin width is added on both axes. With a width of 4, position 6
             // becomes array index 10.
-            Point originPoint = new Point((int)QuietLinePattern.Width, (int)QuietLinePattern.Width);
+            Point originPoint = new Point(QuietLinePattern.Width, QuietLinePattern.Width);
 
-            SymbolType st = symbol.SymbolType;
             // n lists centre coordinates along one axis. Every pairing of two entries, one as X
             // and one as Y, names one alignment centre.
-            switch (st)
+            switch (symbol.SymbolType)
             {
                 case SymbolType.Type01:
                     // Type01 has no alignment squares, so alignment is left null.

@@ -130,7 +130,7 @@ namespace LibQRCode.Patterns
             {
                 // The mask receives Y and then X, both measured without the margin, and flips the
                 // module when it returns true.
-                if (mask.Reversibility(this.modules[i].Point.Y - (int)QuietLinePattern.Width, this.modules[i].Point.X - (int)QuietLinePattern.Width))
+                if (mask.Reversibility(this.modules[i].Point.Y - QuietLinePattern.Width, this.modules[i].Point.X - QuietLinePattern.Width))
                 {
                     if (this.modules[i].Value == ModuleValue.Black)
                         this.modules[i].Value = ModuleValue.White;

@@ -22,13 +22,13 @@ namespace LibQRCode.Patterns
             // 1 with p = -1, so with N = 29 and Width = 4 the separator column is 24 - 7 = 17.
             finderedges = new FinderEdgeLinePattern[] {
                 new FinderEdgeLinePattern(symbol, 
-                    new Point((int)QuietLinePattern.Width, (int)QuietLinePattern.Width),
+                    new Point(QuietLinePattern.Width, QuietLinePattern.Width),
                     1, 1),
                 new FinderEdgeLinePattern(symbol, 
-                    new Point(symbol.NumberPerEdge - (int)QuietLinePattern.Width - 1, (int)QuietLinePattern.Width),
+                    new Point(symbol.NumberPerEdge - QuietLinePattern.Width - 1, QuietLinePattern.Width),
                     -1, 1),
                 new FinderEdgeLinePattern(symbol, 
-                    new Point((int)QuietLinePattern.Width, symbol.NumberPerEdge - (int)QuietLinePattern.Width - 1),
+                    new Point(QuietLinePattern.Width, symbol.NumberPerEdge - QuietLinePattern.Width - 1),
                     1, -1)
             };
         }

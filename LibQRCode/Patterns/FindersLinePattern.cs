@@ -28,10 +28,10 @@ namespace LibQRCode.Patterns
             // Top-left, top-right and bottom-left. The far ones start at N - Width - 7, so with N
             // = 29 they cover 18 to 24, leaving columns 25 to 28 as margin.
             finders = new FinderLinePattern[] {
-                new FinderLinePattern(symbol, new Point((int)QuietLinePattern.Width, (int)QuietLinePattern.Width)),
-                new FinderLinePattern(symbol, new Point(symbol.NumberPerEdge - (int)QuietLinePattern.Width - FinderLinePattern.NumberPerEdge,
-                    (int)QuietLinePattern.Width)),
-                new FinderLinePattern(symbol, new Point((int)QuietLinePattern.Width, symbol.NumberPerEdge - (int)QuietLinePattern.Width - FinderLinePattern.NumberPerEdge))
+                new FinderLinePattern(symbol, new Point(QuietLinePattern.Width, QuietLinePattern.Width)),
+                new FinderLinePattern(symbol, new Point(symbol.NumberPerEdge - QuietLinePattern.Width - FinderLinePattern.NumberPerEdge,
+                    QuietLinePattern.Width)),
+                new FinderLinePattern(symbol, new Point(QuietLinePattern.Width, symbol.NumberPerEdge - QuietLinePattern.Width - FinderLinePattern.NumberPerEdge))
             };
         }
 

@@ -32,8 +32,8 @@ namespace LibQRCode.Patterns
             // There are two copies of the 15 bits: 15 modules round the top-left finder, then 8
             // near the top-right and 7 near the bottom-left.
             modules = new Module[Size * 2];
-            int from = (int)QuietLinePattern.Width;
-            int to = symbol.NumberPerEdge - (int)QuietLinePattern.Width;
+            int from = QuietLinePattern.Width;
+            int to = symbol.NumberPerEdge - QuietLinePattern.Width;
 
             // 下にあるフォーマット
             System.Drawing.Point[] point = new System.Drawing.Point[30] {
@@ -152,14 +152,14 @@ namespace LibQRCode.Patterns
                 // Both runs read formatInfo back to front, so the first module of each copy gets
                 // bit 0.
                 this.modules[j].Value = (formatInfo[formatInfo.Length - i - 1])? ModuleValue.Black : ModuleValue.White;
-                j++; ;
+                j++;
             }
 
             // フォーマットの右の部分
             for (int i = 0; i < formatInfo.Length; i++)
             {
                 this.modules[j].Value = (formatInfo[formatInfo.Length - i - 1]) ? ModuleValue.Black : ModuleValue.White;
-                j++;;
+                j++;
             }
 
         }

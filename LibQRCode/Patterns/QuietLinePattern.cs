@@ -35,8 +35,8 @@ namespace LibQRCode.Patterns
 
             // xstart is the last margin index on the near side (3), and xend is the first margin
             // index on the far side.
-            int xstart = ((int)QuietLinePattern.Width) - 1;
-            int xend = this.symbol.NumberPerEdge - ((int)QuietLinePattern.Width);
+            int xstart = QuietLinePattern.Width - 1;
+            int xend = this.symbol.NumberPerEdge - QuietLinePattern.Width;
 
             for (int i = 0; i < y; i++)
             {

@@ -79,7 +79,7 @@ namespace LibQRCode.Patterns
 			format = new FormatLinePattern(this);
 			// Only symbol types above Type06 get version blocks; for the others version stays null
 			// and SetMask skips it.
-			if ((int)SymbolType > (int)SymbolType.Type06)
+			if (SymbolType > SymbolType.Type06)
 				version = new VersionLinePattern(this);
 			data = new DataLinePattern(this , _totalCodeWords , _modBits);
 		}
@@ -484,7 +484,7 @@ namespace LibQRCode.Patterns
 			}
 			// Worked example: 220 black of 441 gives 100*220/441 = 49, |49 - 50| / 5 = 0, (0 + 1)
 			// * 10 = 10. A perfect balance still scores 10, the same for every mask.
-			return (Convert.ToInt32(Math.Abs(Convert.ToInt32(100*blaclmodulenum/score) - 50)/5)+1)*10;
+			return (Math.Abs(100*blaclmodulenum/score - 50)/5+1)*10;
 		}
 
 

@@ -23,7 +23,6 @@ namespace LibQRCode.Patterns
 			modules = new Module [2*Size];
 
 			int width = symbol.NumberPerEdge - QuietLinePattern.Width - FinderLinePattern.NumberPerEdge;
-			int width2 = QuietLinePattern.Width;
 
 			//右上と左下の 3×6 の領域
 			Point[] points = new Point[2*Size];
@@ -32,8 +31,8 @@ namespace LibQRCode.Patterns
 			for (int j = 0 ; j < 6 ; j++)
 				for (int i = 0 ; i < 3 ; i++)
 				{
-					points[3*j + i] = new Point(width - 4 + i , width2 + j);
-					points[Size + 3*j + i] = new Point(width2 + j , width - 4 + i);
+					points[3*j + i] = new Point(width - 4 + i , QuietLinePattern.Width + j);
+					points[Size + 3*j + i] = new Point(QuietLinePattern.Width + j , width - 4 + i);
 				}
 
 			for (int n = 0 ; n < points.Length ; n++)
