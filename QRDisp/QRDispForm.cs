@@ -21,9 +21,9 @@ namespace LibQRCode
 
             #region ** 項目設定 **
             #region * シンボル *
-            // Index 0 of every combo box is the value -1 cast to the enum, which stands for
-            // automatic selection; the encoder decides and the result labels show what it chose.
-            this.symbolTypeComboBox.Items.Add((SymbolType)(-1));
+            // Index 0 of every combo box is Auto, which stands for automatic selection; the
+            // encoder decides and the result labels show what it chose.
+            this.symbolTypeComboBox.Items.Add(SymbolType.Auto);
             this.symbolTypeComboBox.Items.Add(SymbolType.QRCODE_1l);
             this.symbolTypeComboBox.Items.Add(SymbolType.QRCODE_2l);
             this.symbolTypeComboBox.Items.Add(SymbolType.QRCODE_3l);
@@ -67,9 +67,9 @@ namespace LibQRCode
             #endregion
 
             #region * 誤り訂正レベル *
-            // Same -1 entry as for the symbol list, so the error-correction level can be left
+            // Same Auto entry as for the symbol list, so the error-correction level can be left
             // automatic.
-            this.errReviseLevelComboBox.Items.Add((ErrReviseLevelType)(-1));
+            this.errReviseLevelComboBox.Items.Add(ErrReviseLevelType.Auto);
             this.errReviseLevelComboBox.Items.Add(ErrReviseLevelType.Level_L);
             this.errReviseLevelComboBox.Items.Add(ErrReviseLevelType.Level_M);
             this.errReviseLevelComboBox.Items.Add(ErrReviseLevelType.Level_Q);
@@ -77,16 +77,16 @@ namespace LibQRCode
             #endregion
 
             #region * マスクＩＤ *
-            // Same -1 entry for the mask, so the mask pattern can be left automatic.
-            this.maskIdComboBox.Items.Add((LibQRCode.Patterns.MaskType)(-1));
-            this.maskIdComboBox.Items.Add(LibQRCode.Patterns.MaskType.Pattern0);
-            this.maskIdComboBox.Items.Add(LibQRCode.Patterns.MaskType.Pattern1);
-            this.maskIdComboBox.Items.Add(LibQRCode.Patterns.MaskType.Pattern2);
-            this.maskIdComboBox.Items.Add(LibQRCode.Patterns.MaskType.Pattern3);
-            this.maskIdComboBox.Items.Add(LibQRCode.Patterns.MaskType.Pattern4);
-            this.maskIdComboBox.Items.Add(LibQRCode.Patterns.MaskType.Pattern5);
-            this.maskIdComboBox.Items.Add(LibQRCode.Patterns.MaskType.Pattern6);
-            this.maskIdComboBox.Items.Add(LibQRCode.Patterns.MaskType.Pattern7);
+            // Same Auto entry for the mask, so the mask pattern can be left automatic.
+            this.maskIdComboBox.Items.Add(MaskType.Auto);
+            this.maskIdComboBox.Items.Add(MaskType.Pattern0);
+            this.maskIdComboBox.Items.Add(MaskType.Pattern1);
+            this.maskIdComboBox.Items.Add(MaskType.Pattern2);
+            this.maskIdComboBox.Items.Add(MaskType.Pattern3);
+            this.maskIdComboBox.Items.Add(MaskType.Pattern4);
+            this.maskIdComboBox.Items.Add(MaskType.Pattern5);
+            this.maskIdComboBox.Items.Add(MaskType.Pattern6);
+            this.maskIdComboBox.Items.Add(MaskType.Pattern7);
             #endregion
 
             // Selecting index 0 raises SelectedIndexChanged and so calls ShowImage; this must come
@@ -349,15 +349,14 @@ namespace LibQRCode
                 // null and the cast throws.
                 this.qrcode.Symbol = (SymbolType)this.symbolTypeComboBox.SelectedItem;
                 this.qrcode.ErrReviseLevel = (ErrReviseLevelType)this.errReviseLevelComboBox.SelectedItem;
-                MaskType maskType = (LibQRCode.Patterns.MaskType)this.maskIdComboBox.SelectedItem;
                 // The bitmap is drawn at the picture box width, 257 pixels, so the symbol fills
                 // the square box.
                 System.Drawing.Image oldImage = this.pictureBox1.Image;
-                this.pictureBox1.Image = (System.Drawing.Image)this.qrcode.Bitmap((uint)this.pictureBox1.Width, maskType);
+                this.pictureBox1.Image = this.qrcode.Bitmap((uint)this.pictureBox1.Width, (MaskType)this.maskIdComboBox.SelectedItem);
                 if (oldImage != null)
                     oldImage.Dispose();
-                // The labels read back from the encoder after Bitmap, so an automatic (-1) choice
-                // shows the value actually used.
+                // The labels read back from the encoder after Bitmap, so an Auto choice shows the
+                // value actually used.
                 this.resultSymbolLabel.Text = string.Format("({0})", this.qrcode.Symbol.ToString());
                 this.resultErrRevLabel.Text = string.Format("({0})", this.qrcode.ErrReviseLevel.ToString());
                 this.resultMaskLabel.Text = string.Format("({0})", this.qrcode.Mask.ToString());
