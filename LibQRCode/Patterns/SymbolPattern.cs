@@ -105,7 +105,7 @@ namespace LibQRCode.Patterns
 				int score = 0;
 
 				//連続
-				score += ImminentRating();
+				score += ConsecutiveRating();
 
 				//ブロック
 				score += BlockRating();
@@ -130,7 +130,7 @@ namespace LibQRCode.Patterns
 		/// それぞれの合計加算点数が、連続に対する点数となる。
 		/// </summary>
 		/// <returns></returns>
-		private int ImminentRating ()
+		private int ConsecutiveRating ()
 		{
 			int score = 0;
 			int nextnumber;
@@ -238,17 +238,17 @@ namespace LibQRCode.Patterns
 			int score = 0;
 			int n = 1;
 			int m;
-			bool t11 = false;
-			bool t17 = false;
-			bool roop = false;
+			bool patternFound = false;
+			bool whiteBeside = false;
+			bool matched = false;
 
 			do
 			{
 				//横方向で検査する
 				for (int y = 0 ; y < numberPerEdge ; y++)
 				{
-					t11 = false;
-					t17 = false;
+					patternFound = false;
+					whiteBeside = false;
 
 					//黒白黒白黒が 1:1:3:1:1 で並び、その前後どちらかに白が続けば+40
 					for (int x = 0 ; x < numberPerEdge - 7*n ; x++)
@@ -258,90 +258,90 @@ namespace LibQRCode.Patterns
 							for (m = 0 ; m < n ; m++)
 								if (modules[x+m , y].Value == ModuleValue.Black &&
 									!(modules[x+m , y].Category is QuietLinePattern))
-									roop = true ;
+									matched = true ;
 								else
 								{
-									roop = false;
+									matched = false;
 									break;
 								}
-							if (!roop)
+							if (!matched)
 								continue;
 							for (; m < 2*n ; m++)
 								if (modules[x+m , y].Value == ModuleValue.White &&
 									!(modules[x+m , y].Category is QuietLinePattern))
-									roop = true ;
+									matched = true ;
 								else
 								{
-									roop = false;
+									matched = false;
 									break;
 								}
-							if (!roop)
+							if (!matched)
 								continue;
 							for (; m < 5*n ; m++)
 								if (modules[x+m , y].Value == ModuleValue.Black &&
 									!(modules[x+m , y].Category is QuietLinePattern))
-									roop = true ;
+									matched = true ;
 								else
 								{
-									roop = false;
+									matched = false;
 									break;
 								}
-							if (!roop)
+							if (!matched)
 								continue;
 							for (; m < 6*n ; m++)
 								if (modules[x+m , y].Value == ModuleValue.White &&
 									!(modules[x+m , y].Category is QuietLinePattern))
-									roop = true ;
+									matched = true ;
 								else
 								{
-									roop = false;
+									matched = false;
 									break;
 								}
-							if (!roop)
+							if (!matched)
 								continue;
 							for (; m < 7*n ; m++)
 								if (modules[x+m , y].Value == ModuleValue.Black &&
 									!(modules[x+m , y].Category is QuietLinePattern))
-									roop = true ;
+									matched = true ;
 								else
 								{
-									roop = false;
+									matched = false;
 									break;
 								}
 							// A pattern was found; it scores only if the 4n modules before or
 							// after it are white and outside the quiet zone.
-							if (t11 = roop)
+							if (patternFound = matched)
 							{
 								m = -1;
 								for (;(m >= -4*n && x+m > 0);m--)
 									if (modules[x+m , y].Value == ModuleValue.White &&
 										!(modules[x+m , y].Category is QuietLinePattern))
-										roop = true;
+										matched = true;
 									else 
 									{
-										roop = false;
+										matched = false;
 										break;
 									}
-								if (t17 = roop)
+								if (whiteBeside = matched)
 									break;
 
 								m = 7*n;
 								for (;(m < 11*n && x+m < numberPerEdge - 4*n);m++)
 									if (modules[x+m , y].Value == ModuleValue.White &&
 										!(modules[x+m , y].Category is QuietLinePattern))
-										roop = true;
+										matched = true;
 									else 
 									{
-										roop = false;
+										matched = false;
 										break;
 									}
-								if (t17 = roop)
+								if (whiteBeside = matched)
 									break;
 							}
 						}
 					}
-					if (t11)
-						if (t17)
+					if (patternFound)
+						if (whiteBeside)
 						{
 							// Assigned, not added: one match anywhere gives 40 in total, and the
 							// search stops.
@@ -349,15 +349,15 @@ namespace LibQRCode.Patterns
 							break;
 						}
 				}
-				if (t11)
-					if (t17)
+				if (patternFound)
+					if (whiteBeside)
 						break;
 
 				//縦方向で検査する
 				for (int x = 0 ; x < numberPerEdge ; x++)
 				{
-					t11 = false;
-					t17 = false;
+					patternFound = false;
+					whiteBeside = false;
 
 					//黒白黒白黒が 1:1:3:1:1 で並び、その前後どちらかに白が続けば+40
 					for (int y = 0 ; y < numberPerEdge - 7*n ; y++)
@@ -367,88 +367,88 @@ namespace LibQRCode.Patterns
 							for (m = 0 ; m < n ; m++)
 								if (modules[x , y+m].Value == ModuleValue.Black &&
 									!(modules[x , y+m].Category is QuietLinePattern))
-									roop = true ;
+									matched = true ;
 								else
 								{
-									roop = false;
+									matched = false;
 									break;
 								}
-							if (!roop)
+							if (!matched)
 								continue;
 							for (; m < 2*n ; m++)
 								if (modules[x , y+m].Value == ModuleValue.White &&
 									!(modules[x , y+m].Category is QuietLinePattern))
-									roop = true ;
+									matched = true ;
 								else
 								{
-									roop = false;
+									matched = false;
 									break;
 								}
-							if (!roop)
+							if (!matched)
 								continue;
 							for (; m < 5*n ; m++)
 								if (modules[x , y+m].Value == ModuleValue.Black &&
 									!(modules[x , y+m].Category is QuietLinePattern))
-									roop = true ;
+									matched = true ;
 								else
 								{
-									roop = false;
+									matched = false;
 									break;
 								}
-							if (!roop)
+							if (!matched)
 								continue;
 							for (; m < 6*n ; m++)
 								if (modules[x , y+m].Value == ModuleValue.White &&
 									!(modules[x , y+m].Category is QuietLinePattern))
-									roop = true ;
+									matched = true ;
 								else
 								{
-									roop = false;
+									matched = false;
 									break;
 								}
-							if (!roop)
+							if (!matched)
 								continue;
 							for (; m < 7*n ; m++)
 								if (modules[x , y+m].Value == ModuleValue.Black &&
 									!(modules[x , y+m].Category is QuietLinePattern))
-									roop = true ;
+									matched = true ;
 								else
 								{
-									roop = false;
+									matched = false;
 									break;
 								}
-							if (t11 = roop)
+							if (patternFound = matched)
 							{
 								m = -1;
 								for (;(m >= -4*n && y+m > 0);m--)
 									if (modules[x , y+m].Value == ModuleValue.White &&
 										!(modules[x , y+m].Category is QuietLinePattern))
-										roop = true;
+										matched = true;
 									else 
 									{
-										roop = false;
+										matched = false;
 										break;
 									}
-								if (t17 = roop)
+								if (whiteBeside = matched)
 									break;
 
 								m = 7*n;
 								for (;(m < 11*n && y+m < numberPerEdge - 4*n);m++)
 									if (modules[x , y+m].Value == ModuleValue.White &&
 										!(modules[x , y+m].Category is QuietLinePattern))
-										roop = true;
+										matched = true;
 									else 
 									{
-										roop = false;
+										matched = false;
 										break;
 									}
-								if (t17 = roop)
+								if (whiteBeside = matched)
 									break;
 							}
 						}
 					}
-					if (t11)
-						if (t17)
+					if (patternFound)
+						if (whiteBeside)
 						{
 							score = 40;
 							break;
@@ -469,7 +469,7 @@ namespace LibQRCode.Patterns
 		private int RatioRating ()
 		{
 			int score = 0;
-			int blaclmodulenum = 0;
+			int blackmodulenum = 0;
 			for (int i = 0 ; i < numberPerEdge ; i ++)
 			{
 				for (int j = 0 ; j < numberPerEdge ; j++)
@@ -478,13 +478,13 @@ namespace LibQRCode.Patterns
 					{
 						score ++ ;
 						if (modules[i , j].Value == ModuleValue.Black)
-							blaclmodulenum ++ ;
+							blackmodulenum ++ ;
 					}
 				}
 			}
 			// Worked example: 220 black of 441 gives 100*220/441 = 49, |49 - 50| / 5 = 0, (0 + 1)
 			// * 10 = 10. A perfect balance still scores 10, the same for every mask.
-			return (Math.Abs(100*blaclmodulenum/score - 50)/5+1)*10;
+			return (Math.Abs(100*blackmodulenum/score - 50)/5+1)*10;
 		}
 
 
