@@ -25,13 +25,13 @@ namespace LibQRCode.Patterns
         {
             symbol = s;
             point = p;
-            Initalize();
+            Initialize();
         }
 
         /// <summary>
         /// アライメントパターンの構成要素を初期化します
         /// </summary>
-        private void Initalize()
+        private void Initialize()
         {
             // Modules are stored row by row: index i + Size * j is column i of row j.
             modules = new Module[Size * Size];

@@ -19,7 +19,7 @@ namespace LibQRCode.Patterns
         public AlignmentsLinePattern(SymbolPattern s)
         {
             symbol = s;
-            Initalize();
+            Initialize();
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace LibQRCode.Patterns
         /// <summary>
         /// 格子模様を初期化します
         /// </summary>
-        public void Initalize()
+        public void Initialize()
         {
             // The entries of n are counted from the symbol's top-left module inside the quiet
             // margin, so the margin width is added on both axes. With a width of 4, position 6

@@ -28,14 +28,14 @@ namespace LibQRCode.Patterns
         {
             symbol = s;
             point = p;
-            Initalize(x, y);
+            Initialize(x, y);
         }
 
         /// <summary>
         /// p and q are each +1 or -1 and point from the finder's outer corner toward the symbol's
         /// inside.
         /// </summary>
-        private void Initalize(int p, int q)
+        private void Initialize(int p, int q)
         {
             // The two loops below fill only the first 7 + 8 = 15 entries.
             modules = new Module[(2 * Size - 1) * 3];

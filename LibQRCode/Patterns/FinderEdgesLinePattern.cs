@@ -13,10 +13,10 @@ namespace LibQRCode.Patterns
         public FinderEdgesLinePattern(SymbolPattern s)
         {
             symbol = s;
-            Initalize();
+            Initialize();
         }
 
-        public void Initalize()
+        public void Initialize()
         {
             // Each point is the outer corner of a finder. For the top-right finder X = N - Width -
             // 1 with p = -1, so with N = 29 and Width = 4 the separator column is 24 - 7 = 17.

@@ -22,10 +22,10 @@ namespace LibQRCode.Patterns
         {
             symbol = s;
             point = p;
-            Initalize();  
+            Initialize();  
         }
 
-        private void Initalize()
+        private void Initialize()
         {
             // Unlike an alignment square, the point here is the top-left module, not the centre.
             modules = new Module[NumberPerEdge * NumberPerEdge];

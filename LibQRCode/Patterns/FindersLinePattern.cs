@@ -17,13 +17,13 @@ namespace LibQRCode.Patterns
         public FindersLinePattern(SymbolPattern s)
         {
             symbol = s;
-            Initalize();
+            Initialize();
         }
 
         /// <summary>
         /// 初期化
         /// </summary>
-        public void Initalize()
+        public void Initialize()
         {
             // Top-left, top-right and bottom-left. The far ones start at N - Width - 7, so with N
             // = 29 they cover 18 to 24, leaving columns 25 to 28 as margin.

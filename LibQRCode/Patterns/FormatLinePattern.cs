@@ -24,10 +24,10 @@ namespace LibQRCode.Patterns
         public FormatLinePattern(SymbolPattern s)
         {
             symbol = s;
-            Initalize();
+            Initialize();
         }
 
-        private void Initalize()
+        private void Initialize()
         {
             // There are two copies of the 15 bits: 15 modules round the top-left finder, then 8
             // near the top-right and 7 near the bottom-left.

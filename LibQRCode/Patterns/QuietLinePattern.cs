@@ -21,10 +21,10 @@ namespace LibQRCode.Patterns
         public QuietLinePattern(SymbolPattern s)
         {
             symbol = s;
-            Initalize();
+            Initialize();
         }
 
-        private void Initalize()
+        private void Initialize()
         {
             int j = 0;
             // The margin count is N*N - (N-2W)^2 = 4W(N-W). With N = 29 and W = 4 that is 841 -

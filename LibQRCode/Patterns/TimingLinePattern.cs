@@ -14,10 +14,10 @@ namespace LibQRCode.Patterns
 		public TimingLinePattern(SymbolPattern s)
 		{
 			symbol = s;
-			Initalize();
+			Initialize();
 		}
 
-		private void Initalize()
+		private void Initialize()
 		{
 			// Alignment patterns crossing a timing line are skipped, so they are left out of num
 			// but still walked over in the loops.
