@@ -1070,13 +1070,13 @@ namespace LibQRCode.ErrorRevising
             // giving 15 * 4 + 2 = 62 bytes.
             for (int i = 0; i < qrCodeInfo.DataCodeWordsNum; i++)
             {
-                foreach (RSBlock RSBlock in RSBlocks)
+                foreach (RSBlock block in RSBlocks)
                 {
                     // Shorter blocks drop out of the later columns here. Without this check, the
                     // last column would read past the end of the shorter blocks.
-                    if (i < RSBlock.DataCodeWords.Length)
+                    if (i < block.DataCodeWords.Length)
                     {
-                        result[No++] = RSBlock.DataCodeWords[i];
+                        result[No++] = block.DataCodeWords[i];
                     }
                 }
             }
@@ -1085,13 +1085,13 @@ namespace LibQRCode.ErrorRevising
             // the later columns.
             for (int i = 0; i < qrCodeInfo.ErrReviseCodeWordsNum; i++)
             {
-                foreach (RSBlock RSBlock in RSBlocks)
+                foreach (RSBlock block in RSBlocks)
                 {
                     // The length used is whatever RSBlock produced. This loop does not check it
                     // against the table columns.
-                    if (i < RSBlock.RSCodeWords.Length)
+                    if (i < block.RSCodeWords.Length)
                     {
-                        result[No++] = RSBlock.RSCodeWords[i];
+                        result[No++] = block.RSCodeWords[i];
                     }
                 }
             }
